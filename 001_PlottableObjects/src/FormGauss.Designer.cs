@@ -186,7 +186,7 @@ namespace PlottableObjects
     }
     void SetMath(double d, bool first)
     {
-      if (first) tbMath.Value = (int)(d * doc.Interval + tbMath.Maximum / 2);
+      if (first) tbMath.Value = (int)((d / doc.Interval + 0.5) * tbMath.Maximum);
       else doc.M = doc.Interval * (d / tbMath.Maximum - 0.5);
 
       tMath.Text = string.Format("{0:g3}", doc.M);

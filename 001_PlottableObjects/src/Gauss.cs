@@ -51,7 +51,7 @@ namespace PlottableObjects
     double Calc(double x)
     {
       x = (x - m) / d;
-      return Math.Exp(-x * x / 2) / (d * Math.Sqrt(Math.PI));
+      return Math.Exp(-x * x / 2) / (d * Math.Sqrt(2 * Math.PI));
     }
 
     public void ShowProperty()

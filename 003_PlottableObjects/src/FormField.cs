@@ -33,8 +33,6 @@ namespace PlottableObjects {
 
 		public FormField(DipoleField doc) {
 			this.doc = doc;
-			InitializeComponent();
-			DoubleBuffered = true;
 			charge = 8991.805f;
 			mainRect = new Rectangle();
 			barRect = new Rectangle();
@@ -43,6 +41,8 @@ namespace PlottableObjects {
 			lineColor = Color.Teal;
 			this.doc = doc;
 			angle = 0f;
+			InitializeComponent();
+			DoubleBuffered = true;
 			timer.Interval = 10;
 			Closing += delegate(Object s, CancelEventArgs e) { 	// hide instead of close
 				e.Cancel = true;
