@@ -35,9 +35,9 @@ namespace Plot.Tests
 			return o.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
 		}
 
-		static void Call(object o, Type type, string method, object arg)
+		static void Call(object o, string method, object arg)
 		{
-			type.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new[] { arg });
+			o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new[] { arg });
 			Application.DoEvents();
 		}
 
@@ -66,7 +66,7 @@ namespace Plot.Tests
 			PointF[] before = Points;
 			TrackBar tb = (TrackBar)Dialog(plot).Controls[slider];
 			tb.Value = value;
-			Call(tb, typeof(TrackBar), "OnScroll", EventArgs.Empty);
+			Call(tb, "OnScroll", EventArgs.Empty);
 			Assert.NotEqual(before, Points);
 			return Points;
 		}
@@ -95,15 +95,16 @@ namespace Plot.Tests
 		[Fact]
 		public void GaussPlotsUnitDensityAndKeepsMathSliderOnRepick()
 		{
-			PointF[] pts = Pick("Gauss Distribution").GetPoints();
+			IPlottable gauss = Pick("Gauss Distribution");
+			PointF[] pts = gauss.GetPoints();
 			Assert.Equal(1 / (0.5 * Math.Sqrt(2 * Math.PI)), pts.Max(p => p.Y), 3);
 			double area = 0;
 			for (int i = 1; i < pts.Length; i++) area += (pts[i].X - pts[i - 1].X) * (pts[i].Y + pts[i - 1].Y) / 2;
 			Assert.Equal(0.997, area, 2);
 
-			Slide(Pick("Gauss Distribution"), "tbMath", 75);
+			Slide(gauss, "tbMath", 75);
 			Pick("Aperiodic Response");
-			IPlottable gauss = Pick("Gauss Distribution");
+			Pick("Gauss Distribution");
 			Assert.Equal(75, ((TrackBar)Dialog(gauss).Controls["tbMath"]).Value);
 		}
 
@@ -133,9 +134,9 @@ namespace Plot.Tests
 
 		void Drag(Form form, Point from, Point to)
 		{
-			Call(form, form.GetType(), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, from.X, from.Y, 0));
-			Call(form, form.GetType(), "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, to.X, to.Y, 0));
-			Call(form, form.GetType(), "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y, 0));
+			Call(form, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, from.X, from.Y, 0));
+			Call(form, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, to.X, to.Y, 0));
+			Call(form, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y, 0));
 		}
 
 		[Fact]
