@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using IPlotClient;
 using PlottableObjects;
@@ -144,7 +145,8 @@ namespace Plot.Tests
 		{
 			IPlottable field = Pick("Dipole Field");
 			bool changed = false;
-			field.ChangeProperty += () => changed = true;
+			int thread = 0;
+			field.ChangeProperty += () => { changed = true; thread = Thread.CurrentThread.ManagedThreadId; };
 			Form form = Dialog(field);
 			Rectangle rect = (Rectangle)Field(form, "mainRect");
 			Assert.False(rect.IsEmpty);
@@ -154,6 +156,7 @@ namespace Plot.Tests
 			for (DateTime end = DateTime.Now.AddSeconds(20); !changed && DateTime.Now < end; )
 				Application.DoEvents();
 			Assert.True(changed);
+			Assert.Equal(Thread.CurrentThread.ManagedThreadId, thread);
 			Assert.False(bar.Visible);
 			Assert.Equal(400, Points.Length);
 			Assert.True(Points.All(p => p.Y > 0));
@@ -164,16 +167,23 @@ namespace Plot.Tests
 		{
 			Form form = Dialog(Pick("Dipole Field"));
 			Point2D charge = (Point2D)Field(form, "pPos");
-			Drag(form, charge.ToInt(), new Point(charge.ToInt().X + 50, charge.ToInt().Y));
-			Form box = null;
-			for (DateTime end = DateTime.Now.AddSeconds(20); box == null && DateTime.Now < end; )
+			string text = null;
+			bool onFormThread = false;
+			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50, Enabled = true };
+			timer.Tick += delegate
 			{
+				Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name.Contains("MessageBox"));
+				if (box == null) return;
+				onFormThread = !box.InvokeRequired;
+				text = (string)Field(box, "msgbox_text");
+				box.Invoke(new Action(box.Close));
+			};
+			Drag(form, charge.ToInt(), new Point(charge.ToInt().X + 50, charge.ToInt().Y));
+			for (DateTime end = DateTime.Now.AddSeconds(20); text == null && DateTime.Now < end; )
 				Application.DoEvents();
-				box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name.Contains("MessageBox"));
-			}
-			Assert.NotNull(box);
-			Assert.StartsWith("Zero distance to electric charge", (string)Field(box, "msgbox_text"));
-			box.Invoke(new Action(box.Close));
+			timer.Dispose();
+			Assert.StartsWith("Zero distance to electric charge", text);
+			Assert.True(onFormThread);
 		}
 
 		[Fact]

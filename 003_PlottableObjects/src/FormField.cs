@@ -102,6 +102,8 @@ namespace PlottableObjects {
 			g.FillEllipse(brush, xEnd - 4, yEnd - 4, 8, 8);
 			g.DrawEllipse(pen, xStart - 4, yStart - 4, 8, 8);
 			g.DrawEllipse(pen, xEnd - 4, yEnd - 4, 8, 8);
+			pen.Dispose();
+			brush.Dispose();
 		}
 
 		void DrawPole(Graphics g, bool isPositive) {
@@ -135,6 +137,10 @@ namespace PlottableObjects {
 			if (isPositive)
 				g.DrawLine(p, x, y - BarLength, x, y + BarLength);
 			g.ResetTransform();
+			gp.Dispose();
+			brush.Dispose();
+			m.Dispose();
+			p.Dispose();
 		}
 		
 		protected override void OnMouseDown(MouseEventArgs e) {
@@ -169,7 +175,10 @@ namespace PlottableObjects {
 			yEnd = e.Y;
 			pLast = new Point2D(xEnd, yEnd);
 			isDragging = false;
-			CalcField	calc = new CalcField(this, OnProgress);
+			SynchronizationContext	context = SynchronizationContext.Current;	// progress is shown on the form's thread
+			CalcField	calc = new CalcField(this, delegate(int count, PointF pt) {
+				context.Post(delegate(Object state) { OnProgress(count, pt); }, null);
+			});
 			thread = new Thread(new ThreadStart(calc.Recalc));
 			thread.Start();
 			isCalculating = true;
@@ -182,6 +191,7 @@ namespace PlottableObjects {
 			if (count == -1) {
 				MessageBox.Show(Message);
 				AbortThread();
+				return;
 			}
 
 			pBar.Value = (int)System.Math.Ceiling(100.0 * count / doc.GetPoints().Length);

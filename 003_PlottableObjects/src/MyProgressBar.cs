@@ -36,8 +36,9 @@ namespace PlottableObjects {
 				return;
 				
 			brush = new LinearGradientBrush(rect, firstColor, lastColor, 0f);
-			int		width = (int)((double)curValue * rect.Width / max);
+			int		width = (int)((double)(curValue - min) * rect.Width / (max - min));
 			g.FillRectangle(brush, rect.X, rect.Y, width, rect.Height);
+			brush.Dispose();
 			g.DrawRectangle(Pens.Black, rect.X, rect.Y, rect.Width, rect.Height);
 		}
 

@@ -156,10 +156,12 @@ namespace Plot
 			gp.CloseFigure();
 
 			g.FillPath(Brushes.AliceBlue, gp);
-			g.DrawPath(new Pen(Color.DarkBlue, 0), gp);
+			using (Pen pen = new Pen(Color.DarkBlue, 0)) g.DrawPath(pen, gp);
 
 			brush = new SolidBrush(Color.FromArgb(255, 255, 250));
 			g.FillRectangle(brush, lt.X, lt.Y, rb.X - lt.X, rb.Y - lt.Y);
+			gp.Dispose();
+			brush.Dispose();
 		}
 
 		public void Draw(Graphics g)
@@ -184,6 +186,8 @@ namespace Plot
 			brush = new SolidBrush(Color.FromArgb(200, 220, 255));
 			g.FillRectangle(brush, bc.X - x - 4, bc.Y - 2, w, hh);
 			g.DrawString(st, fnt, Brushes.Black, bc.X - x1, bc.Y + 3);
+			fnt.Dispose();
+			brush.Dispose();
 		}
 
 		string MakeLabel(bool bX, float f)
@@ -204,7 +208,7 @@ namespace Plot
 		{
 			StringFormat sf = new StringFormat();
 			sf.Alignment = StringAlignment.Center;
-			g.DrawString(title, new Font("Arial", 10), Brushes.DarkBlue, bc.X - 10, lt.Y - hh, sf);
+			using (Font fnt = new Font("Arial", 10)) g.DrawString(title, fnt, Brushes.DarkBlue, bc.X - 10, lt.Y - hh, sf);
 			g.DrawString(sX, wnd.Font, Brushes.Black, rb.X - h, rb.Y + h2);
 
 			Pen p1 = new Pen(Color.Black, 0);
@@ -230,6 +234,9 @@ namespace Plot
 			}
 
 			g.DrawRectangle(p1, lt.X, lt.Y, rb.X - lt.X, rb.Y - lt.Y);
+			p1.Dispose();
+			p2.Dispose();
+			sf.Dispose();
 		}
 
 		public void DrawCurve(Graphics g)
@@ -240,7 +247,7 @@ namespace Plot
 				float xx = ToPixelX(points[i + 1].X);
 				float y = ToPixelY(points[i].Y);
 				float yy = ToPixelY(points[i + 1].Y);
-				g.DrawLine(new Pen(Brushes.DarkOrchid, 1), x, y, xx, yy);
+				g.DrawLine(Pens.DarkOrchid, x, y, xx, yy);
 			}
 		}
 	}
