@@ -7,7 +7,6 @@
 using System;
 using System.Drawing;
 using IPlotClient;
-using PlottableObjects;
 
 namespace PlottableObjects
 {
@@ -17,22 +16,22 @@ namespace PlottableObjects
         /// <summary>
         /// Backing delegate for ChangeProperty, held as a field so RaiseChange can invoke it.
         /// </summary>
-        private Action ap;
-        private double iTime1;
-        private double iTime2;
-        private double iAmpl;
-        private double iInterval;
+        private Action changeProperty;
+        private double time1;
+        private double time2;
+        private double ampl;
+        private double interval;
         private int nPoints;
 
-        public double T1 { get { return iTime1; } set { iTime1 = value; } }
-        public double T2 { get { return iTime2; } set { iTime2 = value; } }
-        public double K { get { return iAmpl; } set { iAmpl = value; } }
-        public double TimeInterval { get { return iInterval; } set { iInterval = value; } }
+        public double T1 { get { return time1; } set { time1 = value; } }
+        public double T2 { get { return time2; } set { time2 = value; } }
+        public double K { get { return ampl; } set { ampl = value; } }
+        public double TimeInterval { get { return interval; } set { interval = value; } }
         
         public event Action ChangeProperty
         {
-            add { ap += value; }
-            remove { ap -= value; }
+            add { changeProperty += value; }
+            remove { changeProperty -= value; }
         }
         
         /// <summary>
@@ -89,8 +88,8 @@ namespace PlottableObjects
 
         public void RaiseChange()
         {
-            if (ap != null)
-                ap();
+            if (changeProperty != null)
+                changeProperty();
         }
 
         #region Приватное
