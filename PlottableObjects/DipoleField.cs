@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using System.Drawing;
 using System;
 using IPlotClient;

@@ -38,8 +38,6 @@ namespace PlottableObjects {
 			barRect = new Rectangle();
 			posColor = Color.FromArgb(255, 6, 6);
 			negColor = Color.FromArgb(6, 6, 255);
-			lineColor = Color.Teal;
-			this.doc = doc;
 			angle = 0f;
 			InitializeComponent();
 			DoubleBuffered = true;
